@@ -63,7 +63,7 @@ public class Tests
     public void COMSaxPrintsSaxEvents()
     {
         string path = WriteXml("<?xml version=\"1.0\"?>\n<?style x?>\n<r xmlns:p=\"urn:p\">\n"
-            + "  <p:b>hi</p:b><c>   </c><d><![CDATA[z]]></d><?t d?>\n</r>\n");
+            + "  <p:b>hi</p:b><c>   </c><d><![CDATA[z]]></d><?t d?><e>\ty</e>\n</r>\n");
         Assert.Equal(new[] {
             "startDocument",
             "PI:style=x",
@@ -76,6 +76,8 @@ public class Tests
             "Element::d:d",
             "Character:z",
             "PI:t=d",
+            "Element::e:e",
+            "Character:\ty",
             "Character:制御文字",
             "endDocument",
         }, Output(() => new COMSaxPart::DOMSax(path)));

@@ -10,11 +10,13 @@ public class SaxParser {
 		// the named file.
 		reader.XmlResolver = null;
 		
-		while(reader.Read()){
-			// ContentHandler must be set before parse, or this throws on the first node.
-			ContentHandler.process(reader.Name, reader.Value, reader.NodeType);
+		try {
+			while(reader.Read()){
+				// ContentHandler must be set before parse, or this throws on the first node.
+				ContentHandler.process(reader.Name, reader.Value, reader.NodeType);
+			}
+		} finally {
+			reader.Close();
 		}
-		
-		reader.Close();
 	}
 }

@@ -58,8 +58,8 @@ class MyContentHandler : IVBSAXContentHandler
             Console.Out.WriteLine("Character:空文字列");
             return;
         }
-        // (2)文章先頭の文字(キャラクター)コードが制御文字の場合
-        if (Char.IsControl(s[0])) {
+        // (2)文章先頭の文字(キャラクター)コードが制御文字で、残りが空白だけの場合
+        if (Char.IsControl(s[0]) && s.Trim().Length < 1) {
             Console.Out.WriteLine("Character:制御文字");
             return;
         }
