@@ -1,5 +1,5 @@
 // Stand-in for the MSXML2 COM library (Windows only, not to be had here): just the types and
-// members that 002_part/src/COMSax.cs uses. The reader parses with System.Xml and reports the
+// members that COMSax/src/COMSax.cs uses. The reader parses with System.Xml and reports the
 // SAX2 events in document order, as a non-validating reader does.
 using System.Xml;
 
