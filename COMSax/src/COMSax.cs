@@ -2,7 +2,7 @@ using MSXML2;
 using System;
 using System.Runtime.InteropServices;
 
-// IVBSAXContentHandl
+// IVBSAXContentHandler
 class MyContentHandler : IVBSAXContentHandler
 {
     private IVBSAXLocator oLocator;
@@ -28,14 +28,11 @@ class MyContentHandler : IVBSAXContentHandler
         ref string pwchQName,
         IVBSAXAttributes pAttributes)
     {
-        string strNamespaceURI = pwchNamespaceUri;
-        string strLocalName = pwchLocalName;
-        string strQName = pwchQName;
         Console.Out.WriteLine(
             "Element:"+
-            strNamespaceURI + ":"+
-            strLocalName + ":"+
-            strQName);
+            pwchNamespaceUri + ":"+
+            pwchLocalName + ":"+
+            pwchQName);
         // 省略：属性情報を取得するコード
     }
 
@@ -112,7 +109,7 @@ public class DOMSax
             return;
         }
         // Only the first argument is used; extra arguments are ignored.
-        DOMSax ds = new DOMSax(args[0]);
+        new DOMSax(args[0]);
     }
 
     public DOMSax(string url)

@@ -10,7 +10,7 @@ public class DOMSax
 			return;
 		}
 		
-		DOMSax domSax = new DOMSax(args[0]);
+		new DOMSax(args[0]);
 	}	
 	
 	/// <summary>
